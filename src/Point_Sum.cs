@@ -13,7 +13,7 @@ public class Point_Sum : MonoBehaviour
     /// </summary>
     public static int bestSum;          // 最高分
     /// <summary>
-    /// Static, so it persists across scene reloads unless reset elsewhere.
+    /// Static, so shoot reads it for the result; Start clears it, so each round begins at 0.
     /// </summary>
     public static int pointSum = 0;     // 目標物得分(包含外加aawards)
     private bool clearTag;              // 全破達成的標記
@@ -33,6 +33,7 @@ public class Point_Sum : MonoBehaviour
     void Start()
     {
         bestSum = (God.Length * point_God + Master.Length * point_Master + Common.Length * point_Common); // 求出最高分
+        pointSum = 0;                   // 新的一局從0分開始
   
         // 初始化目標物之得分TAG(預設為沒得分過)
         for (int i=0; i<God.Length; i++)
