@@ -22,6 +22,9 @@ public static class Scenes
         return made;
     }
 
+    private static GameObject[] Targets(string name, float z) =>
+        Enumerable.Range(1, 3).Select(i => Make(name + i, -10 + 5 * i, 10, z)).ToArray();
+
     private static Sprite[] Sprites(string name, int count) =>
         Enumerable.Range(0, count).Select(i => new Sprite { name = name + i }).ToArray();
 
@@ -74,9 +77,9 @@ public static class Scenes
 
         // 3 × 1000 + 3 × 600 + 3 × 200 = 5400 at most; the targets stand above their lines.
         var points = Make("Point_Sum").AddComponent<Point_Sum>();
-        points.God = Enumerable.Range(1, 3).Select(i => Make("God" + i, -10 + 5 * i, 10, -50)).ToArray();
-        points.Master = Enumerable.Range(1, 3).Select(i => Make("Master" + i, -10 + 5 * i, 10, -60)).ToArray();
-        points.Common = Enumerable.Range(1, 3).Select(i => Make("Common" + i, -10 + 5 * i, 10, -70)).ToArray();
+        points.God = Targets("God", -50);
+        points.Master = Targets("Master", -60);
+        points.Common = Targets("Common", -70);
         points.txt_point = Make("txt_point", typeof(Text));
 
         var entrance = Make("Anima_Start", 0, 0, 30);
