@@ -48,8 +48,8 @@ public class PlayMode_S : MonoBehaviour
         this.GetComponent<PlayMode_2>().enabled = false;
         this.GetComponent<PlayMode_3>().enabled = false;
 
-        // The exclusive upper bound means the first song is never index Size-1.
-        nowIndex = Random.Range(0, Size - 1);    // 遊戲開始時，一開始隨機抽一首歌
+        // The int Random.Range excludes the upper bound, so the first song is any of 0 to Size-1.
+        nowIndex = Random.Range(0, Size);    // 遊戲開始時，一開始隨機抽一首歌
         GetComponent<AudioSource>().clip = audios[nowIndex % Size];
         GetComponent<AudioSource>().Play();
         txt_SongName.GetComponent<Text>().text = audios[nowIndex].name;   // 秀出當前播放的歌名

@@ -67,7 +67,7 @@ public class Point_Sum : MonoBehaviour
             {
                 if (God[i].transform.position.y <= point_standar_y)  
                 {
-                    pointSum += 1000;                  // 則得分
+                    pointSum += point_God;                // 則得分
                     God[i].tag = "point_yes";
                     Debug.Log("Your point now:" + pointSum);
                 }
@@ -79,7 +79,7 @@ public class Point_Sum : MonoBehaviour
             {
                 if (Master[i].transform.position.y <= 4f)   
                 {
-                    pointSum += 600;                  
+                    pointSum += point_Master;                
                     Master[i].tag = "point_yes";   
                     Debug.Log("Your point now:" + pointSum);
                 }
@@ -91,7 +91,7 @@ public class Point_Sum : MonoBehaviour
             {
                 if (Common[i].transform.position.y <= 4f)   
                 {
-                    pointSum += 200;                 
+                    pointSum += point_Common;               
                     Common[i].tag = "point_yes";   
                     Debug.Log("Your point now:" + pointSum);
                 }

@@ -193,6 +193,9 @@ public class shoot : MonoBehaviour
             windSpeed = Random.Range(0, 1.5f);                          // 風速大小
             Debug.Log("The wind speed is " + windSpeed);
 
+            // Turns the pointer back from the last wind first, so it shows only the new one.
+            wind_point_core.transform.Rotate(0, 0, -windAngle_y * Mathf.Rad2Deg);
+            wind_point_core.transform.Rotate(0, -windAngle_xz * Mathf.Rad2Deg, 0);
             windAngle_xz = Random.Range(0f, 2 * Mathf.PI);              // 風速方向
             windAngle_y = Random.Range(0f, Mathf.PI);
             wind_point_core.transform.Rotate(0, windAngle_xz * Mathf.Rad2Deg, 0);   // 方向指針偵轉(vector3前兩個顛倒沒差別)

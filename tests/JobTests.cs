@@ -60,7 +60,10 @@ public class JobTests : Game
         Assert.Contains("FULL POWER!", Logged(() => Run("Space *101")));
         Assert.Equal("ImgPowers1", Sprite("ImgPower"));
         Assert.Equal(1f, Get<Animator>("ImgPower").speed);
-        Run("*2");
+        var log = Logged(() => Run("*2")).Split('\n');
+        float Read(string label) => float.Parse(log.First(l => l.StartsWith(label))[label.Length..]);
+        // The pointer shows the new wind alone: its up axis leans to the wind's y part.
+        Assert.Equal(Read("Wind Speed in Y: "), Read("The wind speed is ") * (Obj("wind_point_core").transform.rotation * new Vector3(0, 1, 0)).y, tolerance: 0.001f);
         Assert.Equal(0f, Get<Image>("fill_Power").fillAmount);
         var bullet = Obj("bullet(Clone)");
         Assert.NotEqual(Obj("Player").transform.position.ToString(), bullet.transform.position.ToString());
