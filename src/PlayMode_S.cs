@@ -33,8 +33,8 @@ public class PlayMode_S : MonoBehaviour
     public void MODE_switch()
     {
         Keybd_event(0x33, 0, 0, 0);
-        Keybd_event(0x33, 0, (int)0x0001, 0);
-        Keybd_event(0x33, 0, (int)0x0002, 0);
+        Keybd_event(0x33, 0, 0x0001, 0);
+        Keybd_event(0x33, 0, 0x0002, 0);
     }
     // 宣告 按3
     [DllImport("user32.dll", EntryPoint = "keybd_event")]

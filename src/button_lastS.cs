@@ -12,8 +12,8 @@ public class button_lastS : MonoBehaviour
     {
         // Key-down then key-up events, so GetKeyDown on Alpha1 fires once.
         Keybd_event(0x31, 0, 0, 0);
-        Keybd_event(0x31, 0, (int)0x0001, 0);
-        Keybd_event(0x31, 0, (int)0x0002, 0);
+        Keybd_event(0x31, 0, 0x0001, 0);
+        Keybd_event(0x31, 0, 0x0002, 0);
     }
     // 宣告 按1
     [DllImport("user32.dll", EntryPoint = "keybd_event")]

@@ -15,8 +15,8 @@ public class button_nextS : MonoBehaviour
     {
         // Key-down then key-up events, so GetKeyDown on Alpha2 fires once.
         Keybd_event(0x32, 0, 0, 0);
-        Keybd_event(0x32, 0, (int)0x0001, 0);
-        Keybd_event(0x32, 0, (int)0x0002, 0);
+        Keybd_event(0x32, 0, 0x0001, 0);
+        Keybd_event(0x32, 0, 0x0002, 0);
     }
     // 宣告 按2
     [DllImport("user32.dll", EntryPoint = "keybd_event")]

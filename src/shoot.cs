@@ -63,8 +63,8 @@ public class shoot : MonoBehaviour
     {
         // Key-down then key-up events, so GetKeyUp(Escape) fires once.
         Keybd_event(0x1B, 0, 0, 0);
-        Keybd_event(0x1B, 0, (int)0x0001, 0);
-        Keybd_event(0x1B, 0, (int)0x0002, 0);
+        Keybd_event(0x1B, 0, 0x0001, 0);
+        Keybd_event(0x1B, 0, 0x0002, 0);
     }
 
     // Start is called before the first frame update
