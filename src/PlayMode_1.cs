@@ -51,13 +51,9 @@ public class PlayMode_1 : MonoBehaviour
                 {
                     // As with key 2, the picks are 0 to Size-1.
                     PlayMode_S.nowIndex = Random.Range(0, PlayMode_S.Size);    // 想要一個和現在不一樣的隨機數
-                    // Any int modulo 1 is 0, so only the tag_m comparison decides the exit.
-                    if (PlayMode_S.nowIndex % 1 == 0)
+                    if (PlayMode_S.nowIndex != PlayMode_S.tag_m)                       
                     {
-                        if (PlayMode_S.nowIndex != PlayMode_S.tag_m)                       
-                        {
-                            break;
-                        }
+                        break;
                     }
                 }
                 // 播下一首
