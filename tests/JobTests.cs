@@ -1,4 +1,4 @@
-// One test a job (J1–J16 in the design), each through the example's scenes and input lines.
+// One test a job, each through the example's scenes and input lines.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -7,7 +7,7 @@ using Xunit;
 public class JobTests : Game
 {
     [Fact]
-    public void J1_StartLoadsTheStageOnceTheLoadingAnimationEnds()
+    public void StartLoadsTheStageOnceTheLoadingAnimationEnds()
     {
         Load("Title");
         Run("*10");
@@ -25,7 +25,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J2_EntranceAnimationStopsAtItsEnd()
+    public void EntranceAnimationStopsAtItsEnd()
     {
         Run("Anima_Start=0,0,10.5");
         Assert.True(Get<Animator>("Anima_Start").enabled);
@@ -34,13 +34,13 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J3_EveryLightIsOnAtStart()
+    public void EveryLightIsOnAtStart()
     {
         Assert.All(new[] { "mainLight", "DireLight", "spotLight" }, light => Assert.True(Obj(light).activeInHierarchy));
     }
 
     [Fact]
-    public void J4_PlayerMovesByTheAxes()
+    public void PlayerMovesByTheAxes()
     {
         Run("Horizontal=1 Vertical=-0.5 *6");
         var at = Obj("Player").transform.position;
@@ -49,7 +49,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J5_SpaceChargesAndFiresWithFreshWind()
+    public void SpaceChargesAndFiresWithFreshWind()
     {
         var wind = Get<Text>("wind_txt").text;
         var pointer = (Obj("wind_point_core").transform.rotation * new Vector3(1, 1, 1)).ToString();
@@ -73,7 +73,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J6_EachTargetScoresOnceWhenItFalls()
+    public void EachTargetScoresOnceWhenItFalls()
     {
         Run("God1=0,4.8,-50 *3");
         Assert.Equal("1000", Get<Text>("txt_point").text);
@@ -86,7 +86,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J7_SixthShotShowsTheResultThenHelp()
+    public void SixthShotShowsTheResultThenHelp()
     {
         Shots(5);
         Assert.False(Obj("UI_win").activeSelf);
@@ -101,7 +101,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J8_PracticePictureAppearsAfterTheResultAndPauses()
+    public void PracticePictureAppearsAfterTheResultAndPauses()
     {
         Assert.False(Get<Image>("Img_Pract").enabled);
         Shots(6);
@@ -113,7 +113,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J9_RandomPlayGoesOnAndStepsBack()
+    public void RandomPlayGoesOnAndStepsBack()
     {
         Assert.Equal(Song, Get<Text>("txt_SongName").text);
         Assert.True(Get<AudioSource>("MainBGMsource").isPlaying);
@@ -129,7 +129,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J10_Key3AndTheModeButtonCycleTheModes()
+    public void Key3AndTheModeButtonCycleTheModes()
     {
         Assert.Contains("PlayMode:Loop", Logged(() => Press("Alpha3")));
         Assert.Equal("imgMODE1", Sprite("MainBGMsource"));
@@ -143,7 +143,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J11_SongButtonsPressKeys1And2()
+    public void SongButtonsPressKeys1And2()
     {
         Press("Alpha3");
         PlayMode_S.nowIndex = 4;
@@ -154,7 +154,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J12_PauseHoldsTheTrack()
+    public void PauseHoldsTheTrack()
     {
         var song = Song;
         Run("PlayOrNot.PLAYorPAUSE *240");
@@ -168,7 +168,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J13_SliderDrivesTheVolumeAndTheMuteButtonRestoresIt()
+    public void SliderDrivesTheVolumeAndTheMuteButtonRestoresIt()
     {
         Press("E");
         Assert.Equal(0.6f, Get<AudioSource>("MainBGMsource").volume, 4);
@@ -183,7 +183,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J14_HelpPausesTimeWhileShown()
+    public void HelpPausesTimeWhileShown()
     {
         Run("button_help.help_display");
         Assert.True(Obj("Img_helpUI").activeSelf && Obj("BG_white").activeSelf);
@@ -206,7 +206,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J15_RestartBeginsAFreshRound()
+    public void RestartBeginsAFreshRound()
     {
         Fell("God1");
         Shots(6);
@@ -221,7 +221,7 @@ public class JobTests : Game
     }
 
     [Fact]
-    public void J16_TitleButtonGoesBackToTheTitle()
+    public void TitleButtonGoesBackToTheTitle()
     {
         Shots(2);
         Run("button_title.Button_title");
